@@ -9,6 +9,9 @@ namespace CShapSample_VS2015.Tests
     {
         readonly string outputFile = Path.GetTempFileName();
 
+        /// <summary>A file that the SDK can open as an image.</summary>
+        protected readonly string ImageFile = Path.GetTempFileName();
+
         protected void Connect(string devices = "1:receipt,2:label", string status = null)
         {
             Environment.SetEnvironmentVariable("MPOSSDK_DEVICES", devices);
@@ -24,6 +27,7 @@ namespace CShapSample_VS2015.Tests
         {
             BGateLib.BGateDisconnect();
             File.Delete(outputFile);
+            File.Delete(ImageFile);
         }
     }
 }
