@@ -40,6 +40,9 @@
 #define MPOS_BCS_UPCA (0x0000 + 101)
 #define MPOS_BCS_CODE128 (0x0000 + 111)
 
+/* What GetFirmwareVersion and PrinterInformation report */
+#define VERSION "mPOSSDK stand-in 1.0"
+
 /* BGateLib's long, a 64-bit value, as printf writes it */
 #define I64 "%" PRId64
 
@@ -183,6 +186,8 @@ static void add(struct keys *k, int64_t code)
 #define WRITE(id, rule, ...) CALL(id, 0, rule, __VA_ARGS__)
 /* A receipt printer call, kept for the page in page mode. */
 #define PRINT(id, rule, ...) CALL(id, d->page_mode, rule, __VA_ARGS__)
+/* A label printer call that draws into the label buffer. */
+#define DRAW(id, rule, ...) CALL(id, 1, rule, __VA_ARGS__)
 
 /* Copies n bytes to a caller's buffer of *size bytes and sets *size to n; too short: MPOS_BAD_ARGUMENT. */
 #define COPY_OUT(buffer, size, bytes, n) \
@@ -433,3 +438,156 @@ int32_t ExecuteDirectIO(uint8_t byDeviceId, uint8_t *pbyTxBuf, int64_t lTxSize, 
     free(hex);
     return rc;
 }
+
+/* Label printer: set-up */
+#define CLEAR(id) { OPEN(id); flush(d, 0); return put(d, 0, __func__, ""); }
+
+int32_t InitializePrinter(uint8_t byDevId) CLEAR(byDevId)
+
+int32_t BufferClear(uint8_t byDevId) CLEAR(byDevId)
+
+int32_t SetPrintingType(uint8_t byDevId, int32_t nType) WRITE(byDevId, MPOS_SUCCESS, "%d", nType)
+
+int32_t SetMarginValue(uint8_t byDevId, int32_t nXMargin, int32_t nYMargin)
+    WRITE(byDevId, MPOS_SUCCESS, "%d %d", nXMargin, nYMargin)
+
+int32_t SetBackFeedOption(uint8_t byDevId, int32_t nEnable, int32_t nStepCount)
+    WRITE(byDevId, MPOS_SUCCESS, "%d %d", nEnable, nStepCount)
+
+int32_t SetLabelLengthAndGap(uint8_t byDevId, int32_t nLabelLength, int32_t nGapLength, int32_t nMediaType, int32_t nOffset)
+    WRITE(byDevId, MPOS_SUCCESS, "%d %d %d %d", nLabelLength, nGapLength, nMediaType, nOffset)
+
+int32_t SetLabelWidth(uint8_t byDevId, int32_t nWidth) WRITE(byDevId, MPOS_SUCCESS, "%d", nWidth)
+
+int32_t SetBufferMode(uint8_t byDevId, int32_t nMode) WRITE(byDevId, MPOS_SUCCESS, "%d", nMode)
+
+int32_t SetSpeed(uint8_t byDevId, int32_t nSpeed) WRITE(byDevId, MPOS_SUCCESS, "%d", nSpeed)
+
+int32_t SetDensity(uint8_t byDevId, int32_t nDensity) WRITE(byDevId, MPOS_SUCCESS, "%d", nDensity)
+
+int32_t SetOrientation(uint8_t byDevId, int32_t nOrientation) WRITE(byDevId, MPOS_SUCCESS, "%d", nOrientation)
+
+int32_t SetOffsetBetweenBlackMark(uint8_t byDevId, int32_t nOffset) WRITE(byDevId, MPOS_SUCCESS, "%d", nOffset)
+
+int32_t SetCutterPosition(uint8_t byDevId, int32_t nPosition) WRITE(byDevId, MPOS_SUCCESS, "%d", nPosition)
+
+int32_t SetAutoCutter(uint8_t byDevId, int32_t nEnable, int32_t nCuttingCycle)
+    WRITE(byDevId, MPOS_SUCCESS, "%d %d", nEnable, nCuttingCycle)
+
+/* Label printer: drawing and printing */
+int32_t DrawTextDeviceFont(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nFontType, int32_t nXexpansion,
+                           int32_t nYexpansion, int32_t nRightSpace, int32_t nRotation, int32_t nTextReverse, int32_t nBold,
+                           int32_t nTextAlign, const char *strData)
+    DRAW(byDevId, MPOS_SUCCESS, "%d %d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nFontType, nXexpansion, nYexpansion,
+         nRightSpace, nRotation, nTextReverse, nBold, nTextAlign, strData)
+
+int32_t DrawTextVectorFont(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nFontType, int32_t nFontWidth,
+                           int32_t nFontHeight, int32_t nRightSpace, int32_t nBold, int32_t nTextReverse, int32_t nTextStyle,
+                           int32_t nRotation, int32_t nTextAlign, int32_t nPrintDirection, const char *strData)
+    DRAW(byDevId, MPOS_SUCCESS, "%d %d %d %d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nFontType, nFontWidth, nFontHeight,
+         nRightSpace, nBold, nTextReverse, nTextStyle, nRotation, nTextAlign, nPrintDirection, strData)
+
+int32_t DrawBarcodeType1D(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nBarcodeType, int32_t nNarrowBar,
+                          int32_t nWideBar, int32_t nBarcodeHeight, int32_t nRotation, int32_t nHRI, int32_t nQuietZone,
+                          const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nBarcodeType, nNarrowBar, nWideBar,
+         nBarcodeHeight, nRotation, nHRI, nQuietZone, strData)
+
+int32_t DrawBarcodeMaxiCode(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nMode, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %s", nXpos, nYpos, nMode, strData)
+
+int32_t DrawBarcodePDF417(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nHorizontalCount, int32_t nVerticalCount,
+                          int32_t nErrorLevel, int32_t nDataComp, int32_t nHRI, int32_t nStartPosition, int32_t nModuleWidth,
+                          int32_t nBarcodeHeight, int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nHorizontalCount, nVerticalCount,
+         nErrorLevel, nDataComp, nHRI, nStartPosition, nModuleWidth, nBarcodeHeight, nRotation, strData)
+
+int32_t DrawBarcodeQRCode(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nMode, int32_t nECC, int32_t nBarcodeSize,
+                          int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %s", nXpos, nYpos, nMode, nECC, nBarcodeSize, nRotation, strData)
+
+int32_t DrawBarcodeDataMatrix(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nBarcodeSize, int32_t nBarcodeReverse,
+                              int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %s", nXpos, nYpos, nBarcodeSize, nBarcodeReverse, nRotation, strData)
+
+int32_t DrawBarcodeAztec(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nBarcodeSize, int32_t nInterpretation,
+                         int32_t nErrorNSymbolSize, int32_t nMenuSymbol, int32_t nNumberOfSymbols, int32_t nOptionalID,
+                         int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nBarcodeSize, nInterpretation,
+         nErrorNSymbolSize, nMenuSymbol, nNumberOfSymbols, nOptionalID, nRotation, strData)
+
+int32_t DrawBarcodeCode49(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nNarrowBar, int32_t nWideBar,
+                          int32_t nBarcodeHeight, int32_t nHRI, int32_t nStartingMode, int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %s", nXpos, nYpos, nNarrowBar, nWideBar, nBarcodeHeight, nHRI,
+         nStartingMode, nRotation, strData)
+
+int32_t DrawBarcodeCodaBlock(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nNarrowBar, int32_t nWideBar,
+                             int32_t nBarcodeHeight, int32_t nSecurityLevel, int32_t nDataColumns, int32_t nMode,
+                             int32_t nEncode, int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nNarrowBar, nWideBar, nBarcodeHeight,
+         nSecurityLevel, nDataColumns, nMode, nEncode, nRotation, strData)
+
+int32_t DrawBarcodeMicroPDF(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nModuleWidth, int32_t nBarcodeHeight,
+                            int32_t nMode, int32_t nRotation, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %s", nXpos, nYpos, nModuleWidth, nBarcodeHeight, nMode, nRotation,
+         strData)
+
+int32_t DrawBarcodeIMB(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nRotation, int32_t nHRI, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %s", nXpos, nYpos, nRotation, nHRI, strData)
+
+int32_t DrawBarcodeMSI(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nNarrowBar, int32_t nWideBar,
+                       int32_t nBarcodeHeight, int32_t nCheckDigit, int32_t nDigitToHRI, int32_t nRotation, int32_t nHRI,
+                       const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %d %s", nXpos, nYpos, nNarrowBar, nWideBar, nBarcodeHeight,
+         nCheckDigit, nDigitToHRI, nRotation, nHRI, strData)
+
+int32_t DrawBarcodePlessey(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nNarrowBar, int32_t nWideBar,
+                           int32_t nBarcodeHeight, int32_t nDigitToHRI, int32_t nRotation, int32_t nHRI, const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %s", nXpos, nYpos, nNarrowBar, nWideBar, nBarcodeHeight,
+         nDigitToHRI, nRotation, nHRI, strData)
+
+int32_t DrawBarcodeTLC39(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nNarrowBarOfCode39, int32_t nWideBarOfCode39,
+                         int32_t nBarcodeHeightOfCode39, int32_t nHeigthOfWidth, int32_t nNarrowBarOfMicro, int32_t nRotation,
+                         const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %s", nXpos, nYpos, nNarrowBarOfCode39, nWideBarOfCode39,
+         nBarcodeHeightOfCode39, nHeigthOfWidth, nNarrowBarOfMicro, nRotation, strData)
+
+int32_t DrawBarcodeRSS(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nRssType, int32_t nExpansion,
+                       int32_t nSeparatorHeigth, int32_t nBarcodeHeight, int32_t nSegmentWidth, int32_t nRotation,
+                       const char *strData)
+    DRAW(byDevId, barcode(strData), "%d %d %d %d %d %d %d %d %s", nXpos, nYpos, nRssType, nExpansion, nSeparatorHeigth,
+         nBarcodeHeight, nSegmentWidth, nRotation, strData)
+
+int32_t DrawBlock(uint8_t byDevId, int32_t nXStartPos, int32_t nYStartPos, int32_t nXEndPos, int32_t nYEndPos, int32_t nOption,
+                  int32_t nThickness)
+    DRAW(byDevId, MPOS_SUCCESS, "%d %d %d %d %d %d", nXStartPos, nYStartPos, nXEndPos, nYEndPos, nOption, nThickness)
+
+int32_t DrawCircle(uint8_t byDevId, int32_t nXStartPos, int32_t nYStartPos, int32_t nCircleSize, int32_t nExpansion)
+    DRAW(byDevId, MPOS_SUCCESS, "%d %d %d %d", nXStartPos, nYStartPos, nCircleSize, nExpansion)
+
+int32_t DrawCompressionImage(uint8_t byDevId, int32_t nXpos, int32_t nYpos, int32_t nDither, const char *strFileName)
+    DRAW(byDevId, image(strFileName), "%d %d %d %s", nXpos, nYpos, nDither, strFileName)
+
+/* Writes the label nCopies times and empties the buffer. */
+int32_t PrintBuffer(uint8_t byDevId, int32_t nLabelSet, int32_t nCopies)
+{
+    (void)nLabelSet;
+    OPEN(byDevId);
+    return flush(d, nCopies);
+}
+
+/* Label printer: information */
+int32_t PrinterInformation(uint8_t byDevId) WRITE(byDevId, MPOS_SUCCESS, "%s %s", d->model, VERSION)
+
+/* The body of a call that copies n bytes out to the caller, then writes its line. */
+#define ANSWER(id, buffer, size, bytes, n, ...) \
+    { OPEN(id); COPY_OUT(buffer, size, bytes, n); return put(d, 0, __func__, __VA_ARGS__); }
+
+int32_t CheckPrinterStatus(uint8_t byDevId, uint8_t *pbyRxBuffer, uint32_t *pdwRxSize)
+    ANSWER(byDevId, pbyRxBuffer, pdwRxSize, (uint8_t[]){ (uint8_t)status }, 1, "%d", status & 0xFF)
+
+int32_t GetModelName(uint8_t byDevId, uint8_t *pbyRxBuffer, uint32_t *pdwRxSize)
+    ANSWER(byDevId, pbyRxBuffer, pdwRxSize, d->model, strlen(d->model), "%s", d->model)
+
+int32_t GetFirmwareVersion(uint8_t byDevId, uint8_t *pbyRxBuffer, uint32_t *pdwRxSize)
+    ANSWER(byDevId, pbyRxBuffer, pdwRxSize, VERSION, strlen(VERSION), "%s", VERSION)
