@@ -392,7 +392,7 @@ namespace CShapSample_VS2015
         static extern int GetLastError();
 
         [DllImport("kernel32.dll", CharSet = CharSet.Ansi)]
-        static extern IntPtr GetProcAddress(int hwnd, string procedureName);
+        static extern IntPtr GetProcAddress(int hModule, string procedureName);
 
         [DllImport("kernel32.dll")]
         static extern bool FreeLibrary(int hModule);
