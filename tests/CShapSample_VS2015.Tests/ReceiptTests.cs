@@ -11,9 +11,9 @@ namespace CShapSample_VS2015.Tests
             Connect();
             Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.PrintText(1, "Total 9.99", BGateLib.MPOS_ALIGNMENT_CENTER, BGateLib.MPOS_FONT_BOLD, BGateLib.MPOS_TS_1WIDTH));
             Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.LineFeed(1, 2));
-            Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.Print1DBarcode(1, "012345678905", BGateLib.MPOS_BCS_UPCA, 0, 2, 80, BGateLib.MPOS_BC_TEXT_BELOW));
-            Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.PrintQRCode(1, "https://example.com", 1, BGateLib.MPOS_BCS_QRCODE_MODEL2, 4));
-            Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.PrintBitmap(1, ImageFile, 1, 200, 50));
+            Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.Print1DBarcode(1, "012345678905", BGateLib.MPOS_BCS_UPCA, BGateLib.MPOS_ALIGNMENT_LEFT, 2, 80, BGateLib.MPOS_BC_TEXT_BELOW));
+            Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.PrintQRCode(1, "https://example.com", BGateLib.MPOS_ALIGNMENT_CENTER, BGateLib.MPOS_BCS_QRCODE_MODEL2, 4));
+            Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.PrintBitmap(1, ImageFile, BGateLib.MPOS_ALIGNMENT_CENTER, 200, 50));
             Assert.Equal(BGateLib.MPOS_SUCCESS, BGateLib.CutPaper(1));
             Assert.Equal(new[] { "1 PrintText Total 9.99 1 4 16", "1 LineFeed 2", "1 Print1DBarcode 012345678905 101 0 2 80 2",
                 "1 PrintQRCode https://example.com 1 49 4", "1 PrintBitmap " + ImageFile + " 1 200 50", "1 CutPaper" }, Output);
